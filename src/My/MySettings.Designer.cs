@@ -64,6 +64,19 @@ namespace ConsoleApplication1.My {
             }
         }
     }
+    
+    [global::Microsoft.VisualBasic.HideModuleNameAttribute()]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal static class MySettingsProperty {
+        
+        [global::System.ComponentModel.Design.HelpKeywordAttribute("My.Settings")]
+        internal static global::ConsoleApplication1.My.MySettings Settings {
+            get {
+                return global::ConsoleApplication1.My.MySettings.Default;
+            }
+        }
+    }
 }
 
 #pragma warning restore 1591
