@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using MySql.Data.MySqlClient;
 using Xunit;
 
 namespace ExcelToSDF.Tests
@@ -13,6 +14,37 @@ namespace ExcelToSDF.Tests
         public void ArgumentIsChecked(string args, string expected)
         {
             Assert.Equal(expected, Program.Run(args));
+        }
+    }
+
+    // Every test that touches the database stands in this one class, so none runs in parallel.
+    public class ImportTests
+    {
+        [Theory]
+        [InlineData("items.xlsx", "items.xlsx")]
+        [InlineData("items.xls", "items.xls")]
+        public void WorkbookRowsBecomeArticlesWithPrices(string data, string name)
+        {
+            string path = Path.Combine(Path.GetTempPath(), name);
+            File.Copy(data, path, true);
+            Reset();
+            Assert.EndsWith("Done!", Program.Run(path).TrimEnd());
+            Assert.Equal("1002 Cafe Grande 1 100.00|1002 Cafe Grande 2 100.00|A-7 Plain tea 1 50.00|A-7 Plain tea 2 50.00",
+                Query("SELECT GROUP_CONCAT(CONCAT_WS(' ', a.artCodigo, a.artNombre, p.precioID, p.precio) ORDER BY a.id, p.precioID SEPARATOR '|') FROM articulos a LEFT JOIN preciosArt p ON p.artID = a.id"));
+        }
+
+        private static void Reset()
+        {
+            Query("DELETE FROM articulos; DELETE FROM preciosArt; DELETE FROM precios; INSERT INTO precios (id) VALUES (1), (2)");
+        }
+
+        private static string Query(string sql)
+        {
+            using (MySqlConnection conn = new MySqlConnection("server=localhost;user id=root;password=YOUR_MYSQL_PASSWORD;database=rest"))
+            {
+                conn.Open();
+                return Convert.ToString(new MySqlCommand(sql, conn).ExecuteScalar());
+            }
         }
     }
 
