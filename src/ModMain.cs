@@ -36,9 +36,9 @@ namespace ConsoleApplication1
             string sql2Art = "INSERT INTO preciosArt (precio, ganancia, artID, precioID) VALUE ({0}, {1}, {2}, {3})";
             FileStream stream = System.IO.File.Open(str, FileMode.Open, FileAccess.Read);
             IExcelDataReader reader;
-            // Only a lowercase .xlsx ending selects the OpenXml reader; every other file goes to
+            // An .xlsx ending, in any case, selects the OpenXml reader; every other file goes to
             // the binary .xls reader.
-            if (str.EndsWith(".xlsx"))
+            if (str.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase))
             {
                 reader = ExcelReaderFactory.CreateOpenXmlReader(stream);
             }
@@ -85,16 +85,18 @@ namespace ConsoleApplication1
                     cmd1.Parameters.AddWithValue("@artNombre", str3);
                     cmd1.ExecuteNonQuery();
                 }
-                long artIDMS;
-                // Looks the new article up by artCodigo to get its id, so a code shared with an
-                // earlier row can return that row's id.
+                long artIDMS = 0;
+                // Looks the new article up by artCodigo to get its id; a code shared with an
+                // earlier row returns that row's id too, so the highest id, the new one, is taken.
                 using (MySqlCommand cmd = new MySqlCommand("SELECT id FROM articulos WHERE artCodigo=@artCodigo", conn))
                 {
                     cmd.Parameters.AddWithValue("@artCodigo", artID);
                     using (MySqlDataReader reader1 = cmd.ExecuteReader())
                     {
-                        reader1.Read();
-                        artIDMS = reader1.GetInt64(0);
+                        while (reader1.Read())
+                        {
+                            artIDMS = Math.Max(artIDMS, reader1.GetInt64(0));
+                        }
                         reader1.Close();
                     }
                 }

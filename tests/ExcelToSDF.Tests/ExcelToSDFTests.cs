@@ -23,6 +23,7 @@ namespace ExcelToSDF.Tests
         [Theory]
         [InlineData("items.xlsx", "items.xlsx")]
         [InlineData("items.xls", "items.xls")]
+        [InlineData("items.xlsx", "ITEMS.XLSX")]
         public void WorkbookRowsBecomeArticlesWithPrices(string data, string name)
         {
             string path = Path.Combine(Path.GetTempPath(), name);
@@ -31,6 +32,15 @@ namespace ExcelToSDF.Tests
             Assert.EndsWith("Done!", Program.Run(path).TrimEnd());
             Assert.Equal("1002 Cafe Grande 1 100.00|1002 Cafe Grande 2 100.00|A-7 Plain tea 1 50.00|A-7 Plain tea 2 50.00",
                 Query("SELECT GROUP_CONCAT(CONCAT_WS(' ', a.artCodigo, a.artNombre, p.precioID, p.precio) ORDER BY a.id, p.precioID SEPARATOR '|') FROM articulos a LEFT JOIN preciosArt p ON p.artID = a.id"));
+        }
+
+        [Fact]
+        public void ReimportedArticlesGetTheirOwnPrices()
+        {
+            Reset();
+            Program.Run("items.xlsx");
+            Program.Run("items.xlsx");
+            Assert.Equal("4", Query("SELECT COUNT(*) FROM articulos a WHERE (SELECT COUNT(*) FROM preciosArt p WHERE p.artID = a.id) = 2"));
         }
 
         private static void Reset()
