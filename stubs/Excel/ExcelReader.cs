@@ -56,21 +56,25 @@ namespace Excel
                 bool header = IsFirstRowAsColumnNames;
                 while (reader.Read())
                 {
+                    if (header)
+                    {
+                        for (int i = 0; i < reader.FieldCount; i++)
+                        {
+                            string name = GetString(i);
+                            if (name.Length > 0 && !table.Columns.Contains(name))
+                            {
+                                table.Columns[i].ColumnName = name;
+                            }
+                        }
+                        header = false;
+                        continue;
+                    }
                     object[] values = new object[reader.FieldCount];
                     for (int i = 0; i < values.Length; i++)
                     {
                         values[i] = reader.GetValue(i);
-                        string name = header ? GetString(i) : "";
-                        if (name.Length > 0 && !table.Columns.Contains(name))
-                        {
-                            table.Columns[i].ColumnName = name;
-                        }
                     }
-                    if (!header)
-                    {
-                        table.Rows.Add(values);
-                    }
-                    header = false;
+                    table.Rows.Add(values);
                 }
             } while (reader.NextResult());
             reader.Reset();
