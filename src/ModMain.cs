@@ -3,6 +3,7 @@ using MySql.Data.MySqlClient;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
@@ -74,8 +75,9 @@ namespace ConsoleApplication1
                 // Quote characters are removed from the name before it is shown and stored.
                 str3 = reader.GetString(3).Replace("'", "").Replace("\"", "");
                 // Column 5 holds the listed price with 18% tax included; dividing by 1.18 gives
-                // the pre-tax price, e.g. 118 becomes 100.
-                string artPrecio = Conversions.ToString(reader.GetDouble(5) / 1.18);
+                // the pre-tax price, e.g. 118 becomes 100. It is written with a point, whatever the
+                // machine's culture, as the SQL text needs.
+                string artPrecio = Convert.ToString(reader.GetDouble(5) / 1.18, CultureInfo.InvariantCulture);
                 Console.CursorLeft = 13;
                 Console.CursorTop = 2;
                 Console.Write(str3);

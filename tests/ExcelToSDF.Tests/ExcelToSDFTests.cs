@@ -21,16 +21,17 @@ namespace ExcelToSDF.Tests
     public class ImportTests
     {
         [Theory]
-        [InlineData("items.xlsx", "items.xlsx")]
-        [InlineData("items.xls", "items.xls")]
-        [InlineData("items.xlsx", "ITEMS.XLSX")]
-        public void WorkbookRowsBecomeArticlesWithPrices(string data, string name)
+        [InlineData("items.xlsx", "items.xlsx", "C")]
+        [InlineData("items.xls", "items.xls", "C")]
+        [InlineData("items.xlsx", "ITEMS.XLSX", "C")]
+        [InlineData("items.xlsx", "items.xlsx", "es_ES.UTF-8")]
+        public void WorkbookRowsBecomeArticlesWithPrices(string data, string name, string locale)
         {
             string path = Path.Combine(Path.GetTempPath(), name);
             File.Copy(data, path, true);
             Reset();
-            Assert.EndsWith("Done!", Program.Run(path).TrimEnd());
-            Assert.Equal("1002 Cafe Grande 1 100.00|1002 Cafe Grande 2 100.00|A-7 Plain tea 1 50.00|A-7 Plain tea 2 50.00",
+            Assert.EndsWith("Done!", Program.Run(path, locale).TrimEnd());
+            Assert.Equal("1002 Cafe Grande 1 100.00|1002 Cafe Grande 2 100.00|A-7 Plain tea 1 50.85|A-7 Plain tea 2 50.85",
                 Query("SELECT GROUP_CONCAT(CONCAT_WS(' ', a.artCodigo, a.artNombre, p.precioID, p.precio) ORDER BY a.id, p.precioID SEPARATOR '|') FROM articulos a LEFT JOIN preciosArt p ON p.artID = a.id"));
         }
 
@@ -60,10 +61,12 @@ namespace ExcelToSDF.Tests
 
     internal static class Program
     {
-        // Runs ExcelToSDF.exe as its users do, standard input redirected, and returns what it prints.
-        public static string Run(string args)
+        // Runs ExcelToSDF.exe as its users do, under the given locale with standard input
+        // redirected, and returns what it prints.
+        public static string Run(string args, string locale = "C")
         {
             ProcessStartInfo info = new ProcessStartInfo("mono", "ExcelToSDF.exe " + args);
+            info.EnvironmentVariables["LC_ALL"] = locale;
             info.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
             info.UseShellExecute = false;
             info.RedirectStandardInput = true;
