@@ -6,7 +6,6 @@ using System.Data;
 using System.Globalization;
 using System.IO;
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 
 namespace ConsoleApplication1
 {
