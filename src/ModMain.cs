@@ -48,7 +48,7 @@ namespace ConsoleApplication1
             }
             reader.IsFirstRowAsColumnNames = true;
             DataSet result = reader.AsDataSet();
-            string str3 = "";
+            string artNombre = "";
             // Advances the reader one row before the loop begins, so the first row is never
             // imported.
             reader.Read();
@@ -64,26 +64,26 @@ namespace ConsoleApplication1
             {
                 // Blanks the previous name before writing the next one, so a shorter name leaves
                 // no trailing characters.
-                if (str3.Length > 0)
+                if (artNombre.Length > 0)
                 {
                     Console.CursorLeft = 13;
                     Console.CursorTop = 2;
-                    Console.WriteLine(Strings.StrDup(str3.Length, " "));
+                    Console.WriteLine(Strings.StrDup(artNombre.Length, " "));
                 }
-                string artID = reader.GetString(1);
+                string artCodigo = reader.GetString(1);
                 // Quote characters are removed from the name before it is shown and stored.
-                str3 = reader.GetString(3).Replace("'", "").Replace("\"", "");
+                artNombre = reader.GetString(3).Replace("'", "").Replace("\"", "");
                 // Column 5 holds the listed price with 18% tax included; dividing by 1.18 gives
                 // the pre-tax price, e.g. 118 becomes 100. It is written with a point, whatever the
                 // machine's culture, as the SQL text needs.
                 string artPrecio = Convert.ToString(reader.GetDouble(5) / 1.18, CultureInfo.InvariantCulture);
                 Console.CursorLeft = 13;
                 Console.CursorTop = 2;
-                Console.Write(str3);
+                Console.Write(artNombre);
                 using (MySqlCommand cmd1 = new MySqlCommand(sql1Art, conn))
                 {
-                    cmd1.Parameters.AddWithValue("@artCodigo", artID);
-                    cmd1.Parameters.AddWithValue("@artNombre", str3);
+                    cmd1.Parameters.AddWithValue("@artCodigo", artCodigo);
+                    cmd1.Parameters.AddWithValue("@artNombre", artNombre);
                     cmd1.ExecuteNonQuery();
                 }
                 long artIDMS = 0;
@@ -91,7 +91,7 @@ namespace ConsoleApplication1
                 // earlier row returns that row's id too, so the highest id, the new one, is taken.
                 using (MySqlCommand cmd = new MySqlCommand("SELECT id FROM articulos WHERE artCodigo=@artCodigo", conn))
                 {
-                    cmd.Parameters.AddWithValue("@artCodigo", artID);
+                    cmd.Parameters.AddWithValue("@artCodigo", artCodigo);
                     using (MySqlDataReader reader1 = cmd.ExecuteReader())
                     {
                         while (reader1.Read())
